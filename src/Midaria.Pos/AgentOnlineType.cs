@@ -1,0 +1,12 @@
+namespace GaldaRex.MidariaPos
+{
+	using System.Xml.Serialization;
+
+	/// <remarks/>
+	[XmlType(Namespace = "http://www.nrf-arts.org/IXRetail/namespace")]
+	public enum AgentOnlineType {
+
+		/// <remarks/>
+		MobilePhonePrepaid,
+	}
+}

@@ -1,0 +1,19 @@
+namespace GaldaRex.MidariaPos
+{
+	/// <remarks/>
+	public enum Algorithm
+	{
+
+		/// <remarks/>
+		AnsiX98,
+
+		/// <remarks/>
+		DefaultDecimalisation,
+
+		/// <remarks/>
+		NonDefaultDecimalisation,
+
+		/// <remarks/>
+		EmbaDecimalisation,
+	}
+}

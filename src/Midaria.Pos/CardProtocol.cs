@@ -1,0 +1,13 @@
+namespace GaldaRex.MidariaPos
+{
+	/// <remarks/>
+	public enum CardProtocol
+	{
+
+		/// <remarks/>
+		T0,
+
+		/// <remarks/>
+		T1,
+	}
+}

@@ -1,0 +1,9 @@
+namespace GaldaRex.MidariaPos
+{
+	public enum CardStatus
+	{
+		NoCardIn,
+		CardPhysicalIn,
+		CardElectricalIn
+	}
+}

@@ -1,0 +1,8 @@
+namespace GaldaRex.MidariaPos
+{
+	public enum EnableDisable
+	{
+		Enable,
+		Disable
+	}
+}

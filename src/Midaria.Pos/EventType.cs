@@ -1,0 +1,12 @@
+namespace GaldaRex.MidariaPos
+{
+	public enum EventType
+	{
+		PinpadEvent,
+		TransparentModeActive,
+		TransparentModeDeActivate,
+		CardInserted,
+		DispenserSelected,
+		ProductSelected
+	}
+}

@@ -1,0 +1,9 @@
+namespace GaldaRex.MidariaPos
+{
+	public enum Method
+	{
+		AnsiX98,
+		AdditionWithoutCarry,
+		AdditionWithCarry
+	}
+}

@@ -1,0 +1,12 @@
+namespace GaldaRex.MidariaPos
+{
+	/// <remarks/>
+	public enum Mode {
+
+		/// <remarks/>
+		Mac,
+
+		/// <remarks/>
+		Mab,
+	}
+}

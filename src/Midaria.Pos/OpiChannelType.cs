@@ -1,0 +1,9 @@
+namespace GaldaRex.MidariaPos
+{
+	public enum OpiChannelType
+	{
+		CardService,
+		Service,
+		Device
+	}
+}

@@ -1,0 +1,10 @@
+namespace GaldaRex.MidariaPos
+{
+	public enum PinTry
+	{
+		None,
+		First,
+		Next,
+		Last
+	}
+}

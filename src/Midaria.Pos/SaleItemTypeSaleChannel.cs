@@ -1,0 +1,9 @@
+namespace GaldaRex.MidariaPos
+{
+	public enum SaleItemTypeSaleChannel
+	{
+		CompanyOwned,
+		DealerOwned,
+		ThirdPartyOwned
+	}
+}

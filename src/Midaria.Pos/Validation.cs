@@ -1,0 +1,8 @@
+namespace GaldaRex.MidariaPos
+{
+	public enum Validation
+	{
+		AutoOK,
+		ManualOK
+	}
+}
