@@ -235,4 +235,37 @@ namespace GaldaRex.MidariaPos {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool TimeOutSpecified;
     }
+    
+    public class DeviceRequestOutputCollection : System.Collections.Generic.List<DeviceRequestOutput> {
+    }
+    
+    public class OutputTextLineCollection : System.Collections.Generic.List<OutputTextLine> {
+    }
+    
+    public class DeviceRequestInput {
+    }
+    
+    public class SwipeCardReaderEvent {
+    }
+    
+    public class IcCardReaderEvent {
+    }
+    
+    public class KeyboardKeyPressEventNotification {
+    }
+    
+    public class KeyboardWaitInputNotification {
+    }
+    
+    public class TransparentMode {
+    }
+    
+    public class CardValueType {
+    }
+    
+    public class DeviceRequestOutputBuzzer {
+    }
+    
+    public class PinpadData {
+    }
 }
