@@ -146,7 +146,7 @@ namespace GaldaRex.MidariaPos
             {
                 this.requestMessage = message;
             }
-            Session.AddXml(this.initiator ? SessionAction.Response : SessionAction.Request, message.GetType().Name + " " + message.RequestID, messageData);
+            Session.AddXml(this.initiator ? SessionAction.XmlResponse : SessionAction.XmlRequest, message.GetType().Name + " " + message.RequestID, messageData);
             if (this._onMessageReceived != null)
             {
                 this._onMessageReceived(this, message);
