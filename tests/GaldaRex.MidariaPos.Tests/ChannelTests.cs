@@ -67,6 +67,7 @@ namespace GaldaRex.MidariaPos.Tests
             channel.SendRequest(request, false);
             using (var client = server.AcceptTcpClient())
             {
+                client.ReceiveTimeout = (int)Wait.TotalMilliseconds;
                 peer(client.GetStream());
             }
             server.Stop();
@@ -106,6 +107,7 @@ namespace GaldaRex.MidariaPos.Tests
 
             Assert.StartsWith("<?xml", requestXml);
             Assert.Contains("<CardServiceRequest ", requestXml);
+            Assert.EndsWith("</CardServiceRequest>", requestXml);
             Assert.Contains("RequestID=\"41\"", requestXml);
             Assert.Contains("<TotalAmount Currency=\"EUR\">9.95</TotalAmount>", requestXml);
             Assert.Same(message, channel.CardServiceResponse);
