@@ -74,19 +74,21 @@ namespace GaldaRex.MidariaPos.Tests
             return channel;
         }
 
-        private bool WaitForRecord(SessionAction action)
+        // The first record of the action, once a socket thread has added it; null when none comes in time.
+        private SessionRecord WaitForRecord(SessionAction action)
         {
             var deadline = DateTime.Now + Wait;
             while (DateTime.Now < deadline)
             {
                 lock (this.records)
                 {
-                    if (this.records.Exists(record => record.sessionAction == action))
-                        return true;
+                    var found = this.records.Find(record => record.sessionAction == action);
+                    if (found != null)
+                        return found;
                 }
                 Thread.Sleep(20);
             }
-            return false;
+            return null;
         }
 
         [Fact]
@@ -171,8 +173,9 @@ namespace GaldaRex.MidariaPos.Tests
             var handled = false;
             var channel = this.SendPayment(stream => ReadFrame(stream), (c, m) => handled = true);
 
-            Assert.True(this.WaitForRecord(SessionAction.SocketDisconnect));
-            Assert.Equal("", this.records.Find(record => record.sessionAction == SessionAction.SocketDisconnect).text);
+            var disconnect = this.WaitForRecord(SessionAction.SocketDisconnect);
+            Assert.NotNull(disconnect);
+            Assert.Equal("", disconnect.text);
             Assert.False(handled);
             Assert.Null(channel.responseMessage);
         }
@@ -181,14 +184,15 @@ namespace GaldaRex.MidariaPos.Tests
         public void BrokenXmlDisconnectsWithItsError()
         {
             var handled = false;
+            SessionRecord disconnect = null;
             var channel = this.SendPayment(stream =>
             {
                 ReadFrame(stream);
                 WriteFrame(stream, "<CardServiceResponse RequestID=\"41\">");
-                Assert.True(this.WaitForRecord(SessionAction.SocketDisconnect));
+                disconnect = this.WaitForRecord(SessionAction.SocketDisconnect);
             }, (c, m) => handled = true);
 
-            var disconnect = this.records.Find(record => record.sessionAction == SessionAction.SocketDisconnect);
+            Assert.NotNull(disconnect);
             Assert.NotEqual("", disconnect.text);
             Assert.False(handled);
             Assert.Null(channel.responseMessage);
