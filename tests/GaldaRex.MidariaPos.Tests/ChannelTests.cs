@@ -198,6 +198,15 @@ namespace GaldaRex.MidariaPos.Tests
             Assert.Null(channel.responseMessage);
         }
 
+        [Fact]
+        public void ConnectingToAPortNobodyListensOnFails()
+        {
+            var channel = new OpiChannel(OpiChannelType.CardService, "ChannelCardService");
+
+            var error = Assert.Throws<SocketException>(() => channel.Connect(this.loopback, FreePort()));
+            Assert.Equal(SocketError.ConnectionRefused, error.SocketErrorCode);
+        }
+
         private static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);

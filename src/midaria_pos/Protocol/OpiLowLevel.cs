@@ -57,12 +57,15 @@ namespace GaldaRex.MidariaPos
             this.socket = new Socket(ipAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
             this.socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 1000);
             Session.AddText(SessionAction.SocketConnect, "SocketConnect", ipAddress.ToString() + ":" + port.ToString() + " (" + hostName + ")");
-            if (!(this.socket.BeginConnect(ipAddress, port, null, null)).AsyncWaitHandle.WaitOne(timeout, true))
+            var connecting = this.socket.BeginConnect(ipAddress, port, null, null);
+            if (!connecting.AsyncWaitHandle.WaitOne(timeout, true))
             {
                 this.socket.Close();
                 // time-out
                 throw new SocketException((int)SocketError.TimedOut);
             }
+            // the connect finished: throws when it failed, such as when the host refused it
+            this.socket.EndConnect(connecting);
         }
 
         // Start receiving
