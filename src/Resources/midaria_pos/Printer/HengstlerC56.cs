@@ -292,7 +292,8 @@ namespace GaldaRex.MidariaPos
                             printing = _PrintingBusy;
                             if (printing && _SerialPort.BytesToRead == STATUSLENGTH)
                             {
-                                _PrinterStatus = Encoding.Default.GetBytes(_SerialPort.ReadExisting());
+                                _PrinterStatus = new byte[STATUSLENGTH];
+                                _SerialPort.Read(_PrinterStatus, 0, _PrinterStatus.Length);
                                 if (((byte)(_PrinterStatus[3] & 0x7F)) == PrintID)
                                 {
                                     printing = false;
@@ -331,7 +332,8 @@ namespace GaldaRex.MidariaPos
                     Thread.Sleep(50);
                     waitTime = waitTime + 50;
                 }
-                byte[] statusResponse = Encoding.Default.GetBytes(_SerialPort.ReadExisting());
+                byte[] statusResponse = new byte[_SerialPort.BytesToRead];
+                _SerialPort.Read(statusResponse, 0, statusResponse.Length);
 
                 lock (_LockObject)
                 {

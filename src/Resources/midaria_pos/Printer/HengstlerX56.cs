@@ -351,7 +351,8 @@ namespace GaldaRex.MidariaPos
                     Thread.Sleep(50);
                     waitTime = waitTime + 50;
                 }
-                byte[] statusResponse = Encoding.Default.GetBytes(_SerialPort.ReadExisting());
+                byte[] statusResponse = new byte[_SerialPort.BytesToRead];
+                _SerialPort.Read(statusResponse, 0, statusResponse.Length);
 
                 lock (_LockObject)
                 {
