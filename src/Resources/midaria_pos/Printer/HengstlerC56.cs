@@ -200,7 +200,7 @@ namespace GaldaRex.MidariaPos
                 }
                 if (lines.Count > 0)
                 {
-                    if (printID == 0)
+                    if (printID == 0 && _PrinterStatus.Length == STATUSLENGTH)
                         printID = (byte)(_PrinterStatus[3] & 0x7F);
                     if (printID >= 0x7F)
                         printID = 0x01;

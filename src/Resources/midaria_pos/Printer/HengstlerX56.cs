@@ -228,7 +228,7 @@ namespace GaldaRex.MidariaPos
                 }
                 if (lines.Count > 0)
                 {
-                    byte printID = _PrinterStatus[8];
+                    byte printID = _PrinterStatus.Length == STATUSLENGTH ? _PrinterStatus[8] : (byte)0;
                     if (printID == 0xFF)
                             printID = 0x01;
                     else
