@@ -153,7 +153,7 @@ namespace GaldaRex.MidariaPos
         // close socket
         public void Close()
         {
-            if (this.socket.Connected)
+            if (this.socket != null)
             {
                 try
                 {

@@ -130,7 +130,7 @@ namespace GaldaRex.MidariaPos
         /// </summary>
         public void ProcessReceivedMessage(byte[] messageData)
         {
-            var s = Encoding.Default.GetString(messageData);
+            var s = Encoding.UTF8.GetString(messageData);
             XmlLogger.Log(DebugLogger.SeverityEnum.Info, "Received message:");
             XmlLogger.LogRaw(s + Environment.NewLine);
 
