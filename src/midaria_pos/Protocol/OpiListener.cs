@@ -53,14 +53,18 @@ namespace GaldaRex.MidariaPos
         // close all incoming connections
         public void CloseIncomingConnections()
         {
-            // loop through all easy ports that are opened
-            var copy = this._incomingConnections.ToArray();
-
-            for (var i = 0; i < copy.Count(); i++)
+            // the accept callback runs on another thread than the owner's Close
+            lock (this._incomingConnections)
             {
-                var channel = copy[i];
-                channel.Close();
-                this._incomingConnections.Remove(channel);
+                // loop through all easy ports that are opened
+                var copy = this._incomingConnections.ToArray();
+
+                for (var i = 0; i < copy.Count(); i++)
+                {
+                    var channel = copy[i];
+                    channel.Close();
+                    this._incomingConnections.Remove(channel);
+                }
             }
         }
 
@@ -84,7 +88,8 @@ namespace GaldaRex.MidariaPos
             // based on OnIncommingConnection inintialized in StartAccepting
             this.OnIncomingConnection(channel);
             // add new channel to the list
-            this._incomingConnections.Add(channel);
+            lock (this._incomingConnections)
+                this._incomingConnections.Add(channel);
             // Start new listner
             this.StartAccepting();
         }
