@@ -39,10 +39,10 @@ namespace GaldaRex.MidariaPos
                 {
                 }
 
-                Thread Thread = new Thread(RunThread);
-                Thread.Priority = ThreadPriority.BelowNormal;
-                Thread.IsBackground = true;
-                Thread.Start();
+                Thread thread = new Thread(RunThread);
+                thread.Priority = ThreadPriority.BelowNormal;
+                thread.IsBackground = true;
+                thread.Start();
 
             }
             catch
@@ -279,7 +279,7 @@ namespace GaldaRex.MidariaPos
                 }
                 bytesToPrint.AddRange(Encoding.Default.GetBytes("\n\n\n\n\n\n"));
                 //Print string
-                bytesToPrint.AddRange(new byte[] { 0x1C, 0x72, (byte)PrintID });
+                bytesToPrint.AddRange(new byte[] { 0x1C, 0x72, PrintID });
                 _SerialPort.Write(bytesToPrint.ToArray(), 0, bytesToPrint.Count);
 
                 bool printing = true;
@@ -294,7 +294,7 @@ namespace GaldaRex.MidariaPos
                             {
                                 _PrinterStatus = new byte[STATUSLENGTH];
                                 _SerialPort.Read(_PrinterStatus, 0, _PrinterStatus.Length);
-                                if (((byte)(_PrinterStatus[3] & 0x7F)) == PrintID)
+                                if ((_PrinterStatus[3] & 0x7F) == PrintID)
                                 {
                                     printing = false;
                                     _PrintResult = true;

@@ -39,10 +39,10 @@ namespace GaldaRex.MidariaPos
                 {
                 }
 
-                Thread Thread = new Thread(RunThread);
-                Thread.Priority = ThreadPriority.BelowNormal;
-                Thread.IsBackground = true;
-                Thread.Start();
+                Thread thread = new Thread(RunThread);
+                thread.Priority = ThreadPriority.BelowNormal;
+                thread.IsBackground = true;
+                thread.Start();
                 
             }
             catch
@@ -346,7 +346,7 @@ namespace GaldaRex.MidariaPos
                     _SerialPort.Write(Encoding.Default.GetString(new byte[] { 0x1D, 0x61, 0x01 }));
 
                 int waitTime = 0;
-                while (_SerialPort.BytesToRead != 18 && waitTime < 500)
+                while (_SerialPort.BytesToRead != STATUSLENGTH && waitTime < 500)
                 {
                     Thread.Sleep(50);
                     waitTime = waitTime + 50;
