@@ -114,14 +114,14 @@ namespace GaldaRex.MidariaPos
         {
             var stream = new System.IO.MemoryStream();
             this.serializer.Serialize(stream, message);
-            var stringData = stream.ToArray();
-            var s = Encoding.UTF8.GetString(stream.ToArray());
+            var messageData = stream.ToArray();
+            var s = Encoding.UTF8.GetString(messageData);
 
             XmlLogger.Log(DebugLogger.SeverityEnum.Info, "Sending message:");
             XmlLogger.LogRaw(s);
             XmlLogger.LogRaw(Environment.NewLine + Environment.NewLine);
 
-            this.lowLevel.SendMessage(stringData);
+            this.lowLevel.SendMessage(messageData);
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace GaldaRex.MidariaPos
                 // Accept fails, no active connection...
                 return;
             }
-            Session.AddText(SessionAction.SocketAccept, "SocketAccept", "EFTEngine:" + ((IPEndPoint)_socket.LocalEndPoint).ToString());
+            Session.AddText(SessionAction.SocketAccept, "SocketAccept", "EFTEngine:" + _socket.LocalEndPoint.ToString());
             var channel = new OpiChannel(OpiChannelType.Device, "ChannelDevice", acceptedSocket);
             // based on OnIncommingConnection inintialized in StartAccepting
             this.OnIncomingConnection(channel);

@@ -142,7 +142,7 @@ namespace GaldaRex.MidariaPos
             buffer[0] = (byte)((messageData.Length / 16777216) % 256);
             buffer[1] = (byte)((messageData.Length / 65536) % 256);
             buffer[2] = (byte)((messageData.Length / 256) % 256);
-            buffer[3] = (byte)((messageData.Length / 1) % 256);
+            buffer[3] = (byte)(messageData.Length % 256);
             Array.Copy(messageData, 0, buffer, 4, messageData.Length);
 
             // send with OPI lenth to socket
